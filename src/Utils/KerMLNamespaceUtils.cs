@@ -48,12 +48,12 @@ namespace KerML_Interfaces.Utils
                 throw new ArgumentException("Qualified name cannot be null or empty.", nameof(qualifiedname));
             }
 
-            // Escape sequences are resolved only when the last part both starts and ends with a
-            // single quote. "A::B" yields "B" unchanged.
+            // An unrestricted name, one that both starts and ends with a single quote, yields what
+            // stands between the quotes with its escapes resolved. "A::B" yields "B" unchanged.
             var lastpart = qualifiedname.Split([separator], StringSplitOptions.None).Last();
-            if (lastpart.StartsWith("'") && lastpart.EndsWith("'"))
+            if (lastpart.Length > 1 && lastpart.StartsWith("'") && lastpart.EndsWith("'"))
             {
-                lastpart = UnescapeKerMLName(lastpart);
+                lastpart = UnescapeKerMLName(lastpart.Substring(1, lastpart.Length - 2));
             }
             return lastpart;
         }
@@ -426,9 +426,9 @@ namespace KerML_Interfaces.Utils
             }
 
             // Every element of other must be in this set, and this set must have more elements
-            // than the number counted from other.
+            // than the distinct elements of other.
             int otherCount = 0;
-            foreach (T item in other)
+            foreach (T item in new HashSet<T>(other, Comparer))
             {
                 otherCount++;
                 if (!Contains(item))
@@ -498,12 +498,12 @@ namespace KerML_Interfaces.Utils
                 return this.All(otherCasted.Contains);
             }
 
-            // Each element of other must remove a matching element from this copy of the set. An
-            // element not present, or one seen a second time, gives false. Checking the count at
-            // the end makes sure every element of this set was matched.
+            // Each distinct element of other must remove a matching element from this copy of the
+            // set. An element not present gives false. Checking the count at the end makes sure
+            // every element of this set was matched.
             HashSet<T> otherElements = new HashSet<T>(this);
             int otherCount = 0;
-            foreach (T combineSetElement in other)
+            foreach (T combineSetElement in new HashSet<T>(other, Comparer))
             {
                 if (!otherElements.Remove(combineSetElement))
                 {

@@ -20,8 +20,8 @@ namespace KerML_Interfaces.Utils
 
         /// <summary>
         /// Keeps only implied general types that add something beyond the owned specializations,
-        /// and among those only the most specific. A candidate equal to or specializing an owned
-        /// general is dropped. Example: candidates [A, B] with B specializing A give [B] in either
+        /// and among those only the most specific. A candidate equal to an owned general, or one
+        /// that an owned general already specializes, is dropped. Example: candidates [A, B] with B specializing A give [B] in either
         /// order.
         /// </summary>
         public static List<IType> GetNonRedundantImpliedGeneralTypesForType(IType type, List<IType> impliedGenrealTypes)
@@ -32,8 +32,8 @@ namespace KerML_Interfaces.Utils
 
             foreach (var candidate in impliedGenrealTypes)
             {
-                // Skip if candidate is the same as or specializes a directly owned general type
-                if (!ownedGeneralTypes.Any(owned => candidate == owned || candidate.Specializes(owned)))
+                // Skip if candidate is the same as or generalizes a directly owned general type
+                if (!ownedGeneralTypes.Any(owned => candidate == owned || owned.Specializes(candidate)))
                 {
                     bool skipCandidate = false;
 
@@ -196,8 +196,8 @@ namespace KerML_Interfaces.Utils
 
         /// <summary>
         /// The excluded list breaks cycles through conjugation and specialization. A feature owned
-        /// by type reports its own direction. A conjugated feature swaps In and Out in its
-        /// original's answer. Otherwise the first non-None direction from its generals wins, in
+        /// by type reports its own direction. A conjugated type swaps In and Out in its original
+        /// type's answer. Otherwise the first non-None direction from type's generals wins, in
         /// specialization order, and None is returned if there is none.
         /// </summary>
         public static FeatureDirectionKind GetDirectionOfExcludingForType(
@@ -208,24 +208,24 @@ namespace KerML_Interfaces.Utils
                 return FeatureDirectionKind.None;
             }
 
-            // Uses a copy so the caller's list is not changed. Adding the feature itself keeps it
+            // Uses a copy so the caller's list is not changed. Adding the asking type keeps it
             // from being revisited.
-            var excludedSelf = new List<IType>(excluded) { feature };
+            var excludedSelf = new List<IType>(excluded) { type };
 
             if (feature.OwningType == type)
             {
                 return feature.Direction;
             }
-            else if (((IType)feature).OwnedConjugator != null)
+            else if (type.OwnedConjugator != null)
             {
                 // The original type is already on the path, so this stops with None instead of
                 // recursing.
-                if (excludedSelf.Contains(((IType)feature).OwnedConjugator.OriginalType))
+                if (excludedSelf.Contains(type.OwnedConjugator.OriginalType))
                 {
                     return FeatureDirectionKind.None;
                 }
 
-                var originTypeCheck = ((IType)feature).OwnedConjugator.OriginalType.DirectionOfExcluding(feature, excludedSelf);
+                var originTypeCheck = type.OwnedConjugator.OriginalType.DirectionOfExcluding(feature, excludedSelf);
 
                 if (originTypeCheck == FeatureDirectionKind.In)
                 {
@@ -240,7 +240,7 @@ namespace KerML_Interfaces.Utils
                 return originTypeCheck;
             }
 
-            var availDirection = ((IType)feature).OwnedSpecialization
+            var availDirection = type.OwnedSpecialization
                 .Select(specialization => specialization.General)
                 .Where(general => !excludedSelf.Contains(general))
                 .Select(general => general.DirectionOfExcluding(feature, excludedSelf))

@@ -18,6 +18,13 @@ namespace KerML_Interfaces.Tests
             Assert.Equal("B", NamespaceUtils.UnqualifiedNameOf("A::B"));
         }
 
+        [Fact]
+        public void UnrestrictedNamesLoseTheirQuotesAndEscapes()
+        {
+            Assert.Equal("my name", NamespaceUtils.UnqualifiedNameOf("A::'my name'"));
+            Assert.Equal("a'b", NamespaceUtils.UnqualifiedNameOf("A::'a\\'b'"));
+        }
+
         [Theory]
         [InlineData(null)]
         [InlineData(" ")]

@@ -57,6 +57,10 @@ namespace KerML_Interfaces.Tests
             Assert.False(set.IsProperSubsetOf(new OrderedSet<int>(new[] { 1, 2 })));
             Assert.True(set.IsProperSubsetOf(new List<int> { 1, 2, 2, 3 }));
             Assert.False(set.IsProperSubsetOf(new List<int> { 1, 2, 2 }));
+            Assert.True(set.SetEquals(new List<int> { 1, 2, 2 }));
+            Assert.False(set.SetEquals(new List<int> { 1, 3 }));
+            Assert.True(set.IsProperSupersetOf(new List<int> { 1, 1 }));
+            Assert.False(set.IsProperSupersetOf(new List<int> { 1, 2 }));
             Assert.True(set.Overlaps(bigger));
             Assert.False(set.Overlaps(new List<int> { 4 }));
         }

@@ -70,6 +70,38 @@ namespace KerML_Interfaces.Tests
             Assert.False(TypeUtils.CheckSpecializationForType(type, "Base::Missing", out _));
         }
 
+        [Fact]
+        public void DirectionComesFromTheOwnerItsSpecializationsAndConjugates()
+        {
+            var owner = Doubles.Type();
+            var feature = Doubles.Type<IFeature>(Doubles.Type());
+            feature.Direction = FeatureDirectionKind.In;
+            feature.OwningType.Returns(owner);
+            var specific = Doubles.Type(owner);
+            var conjugate = Doubles.Type();
+            Doubles.Conjugate(conjugate, owner);
+
+            Assert.Equal(FeatureDirectionKind.In, TypeUtils.GetDirectionOfExcludingForType(owner, feature, []));
+            Assert.Equal(FeatureDirectionKind.In, TypeUtils.GetDirectionOfExcludingForType(specific, feature, []));
+            Assert.Equal(FeatureDirectionKind.Out, TypeUtils.GetDirectionOfExcludingForType(conjugate, feature, []));
+            Assert.Equal(FeatureDirectionKind.None, TypeUtils.GetDirectionOfExcludingForType(Doubles.Type(), feature, []));
+        }
+
+        [Fact]
+        public void ImpliedGeneralTypesKeepOnlyWhatTheOwnedGeneralsLack()
+        {
+            var a = Doubles.Type();
+            var owned = Doubles.Type(a);
+            var below = Doubles.Type(owned);
+            var type = Doubles.Type(owned);
+            var b = Doubles.Type(a);
+
+            Assert.Empty(TypeUtils.GetNonRedundantImpliedGeneralTypesForType(type, [a]));
+            Assert.Equal(new[] { below }, TypeUtils.GetNonRedundantImpliedGeneralTypesForType(type, [below]));
+            Assert.Equal(new[] { b }, TypeUtils.GetNonRedundantImpliedGeneralTypesForType(Doubles.Type(), [a, b]));
+            Assert.Equal(new[] { b }, TypeUtils.GetNonRedundantImpliedGeneralTypesForType(Doubles.Type(), [b, a]));
+        }
+
         #endregion
 
         #region memberships
