@@ -20,8 +20,9 @@ namespace KerML_Interfaces.Core.Features
     /// <summary>
     /// A Feature is also a Type. Direction is read directly only when the asking type is
     /// OwningType. Otherwise it is derived through the asking type's conjugation, which swaps In
-    /// and Out, or through its general types. DefaultValueHandling.Ignore leaves out false flags, null references and the enum's
-    /// default Direction when serializing, so a missing property must be read as that default.
+    /// and Out, or through its general types. DefaultValueHandling.Ignore leaves out false flags,
+    /// null references and the enum's default Direction when serializing, so a missing property
+    /// must be read as that default.
     /// </summary>
     public interface IFeature : IType
     {
