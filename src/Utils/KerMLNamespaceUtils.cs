@@ -252,6 +252,10 @@ namespace KerML_Interfaces.Utils
                 if (index >= Count || index < 0)
                     throw new IndexOutOfRangeException();
 
+                // A value already present stays where it is and nothing is replaced, as in Insert.
+                if (Contains(value))
+                    return;
+
                 T itemAtIndex = this.m_LinkedList.ElementAt(index);
                 Remove(itemAtIndex);
 
@@ -449,7 +453,7 @@ namespace KerML_Interfaces.Utils
 
             foreach (T item in this)
             {
-                if (!other.Contains(item))
+                if (!other.Contains(item, Comparer))
                 {
                     return false;
                 }
@@ -501,7 +505,7 @@ namespace KerML_Interfaces.Utils
             // Each distinct element of other must remove a matching element from this copy of the
             // set. An element not present gives false. Checking the count at the end makes sure
             // every element of this set was matched.
-            HashSet<T> otherElements = new HashSet<T>(this);
+            HashSet<T> otherElements = new HashSet<T>(this, Comparer);
             int otherCount = 0;
             foreach (T combineSetElement in new HashSet<T>(other, Comparer))
             {

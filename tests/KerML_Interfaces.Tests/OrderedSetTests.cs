@@ -19,6 +19,8 @@ namespace KerML_Interfaces.Tests
             Assert.Equal("b", set[1]);
             Assert.Equal(2, set.IndexOf("c"));
             Assert.Equal(-1, set.IndexOf("z"));
+            set[0] = "c";
+            Assert.Equal(new[] { "a", "b", "c" }, set);
 
             Assert.True(set.Remove("a"));
             Assert.False(set.Remove("a"));
@@ -63,6 +65,10 @@ namespace KerML_Interfaces.Tests
             Assert.False(set.IsProperSupersetOf(new List<int> { 1, 2 }));
             Assert.True(set.Overlaps(bigger));
             Assert.False(set.Overlaps(new List<int> { 4 }));
+
+            var ignoringCase = new OrderedSet<string>(StringComparer.OrdinalIgnoreCase) { "a", "B" };
+            Assert.True(ignoringCase.SetEquals(new List<string> { "A", "b" }));
+            Assert.True(ignoringCase.IsSubsetOf(new List<string> { "A", "b", "c" }));
         }
     }
 }

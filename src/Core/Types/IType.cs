@@ -28,7 +28,7 @@ public interface IType : INamespace {
     [JsonProperty(PropertyName = "endFeature", DefaultValueHandling = DefaultValueHandling.Populate)]
     [Derived]
     IReadOnlyCollection<IFeature> EndFeature { get; }
-    [JsonProperty(PropertyName = "Feature", DefaultValueHandling = DefaultValueHandling.Populate)]
+    [JsonProperty(PropertyName = "feature", DefaultValueHandling = DefaultValueHandling.Populate)]
     [Derived]
     IReadOnlyCollection<IFeature> Feature { get; }
     [JsonProperty(PropertyName = "featureMembership", DefaultValueHandling = DefaultValueHandling.Populate)]
