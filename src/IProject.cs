@@ -25,9 +25,9 @@ namespace KerML_Interfaces
 
         T CreateElementOfType<T>() where T : IElement;
 
-        IGlobalNamespace GetGlobalNamespaceForRootNamespace(INamespace rootNamesapce);
+        IGlobalNamespace GetGlobalNamespaceForRootNamespace(INamespace rootNamespace);
 
-        void AddRootNamespace(INamespace rootNamesapce);
+        void AddRootNamespace(INamespace rootNamespace);
 
         void CreateAllImpliedRelationshipsForSemanticConstraints();
     }

@@ -358,7 +358,7 @@ namespace KerML_Interfaces.Utils
         #endregion
      
 
-        #region ISet and IReadOnlyIndexedCollection
+        #region ISet and IReadOnlyOrderedSet
 
         public bool Contains(T item) => m_Dictionary.ContainsKey(item);
 
@@ -505,11 +505,11 @@ namespace KerML_Interfaces.Utils
             // Each distinct element of other must remove a matching element from this copy of the
             // set. An element not present gives false. Checking the count at the end makes sure
             // every element of this set was matched.
-            HashSet<T> otherElements = new HashSet<T>(this, Comparer);
+            HashSet<T> remainingElements = new HashSet<T>(this, Comparer);
             int otherCount = 0;
-            foreach (T combineSetElement in new HashSet<T>(other, Comparer))
+            foreach (T otherElement in new HashSet<T>(other, Comparer))
             {
-                if (!otherElements.Remove(combineSetElement))
+                if (!remainingElements.Remove(otherElement))
                 {
                     return false;
                 }

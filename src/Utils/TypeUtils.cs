@@ -24,13 +24,13 @@ namespace KerML_Interfaces.Utils
         /// that an owned general already specializes, is dropped. Example: candidates [A, B] with B specializing A give [B] in either
         /// order.
         /// </summary>
-        public static List<IType> GetNonRedundantImpliedGeneralTypesForType(IType type, List<IType> impliedGenrealTypes)
+        public static List<IType> GetNonRedundantImpliedGeneralTypesForType(IType type, List<IType> impliedGeneralTypes)
         {
             var ownedGeneralTypes = type.OwnedSpecialization.Select(os => os.General).Distinct(); ;
             var resultTypes = new List<IType>();
 
 
-            foreach (var candidate in impliedGenrealTypes)
+            foreach (var candidate in impliedGeneralTypes)
             {
                 // Skip if candidate is the same as or generalizes a directly owned general type
                 if (!ownedGeneralTypes.Any(owned => candidate == owned || owned.Specializes(candidate)))
@@ -86,9 +86,9 @@ namespace KerML_Interfaces.Utils
             specialization = null;
             var checkResult = typeToCheck.SpecializesFromLibrary(specializedType, out IType resultType);
             
-            if (resultType is ISpecialization spptypeSpezialization)
+            if (resultType is ISpecialization resultSpecialization)
             {
-                specialization = spptypeSpezialization;
+                specialization = resultSpecialization;
             }
 
 
