@@ -34,8 +34,8 @@ namespace KerML_Interfaces
             }
             else
             {
-                if (Packages.TryGetValue(qualifiedname, out var myp))
-                    return myp.OwningMembership;
+                if (Packages.TryGetValue(qualifiedname, out var package))
+                    return package.OwningMembership;
                 return null;
             }
         }
@@ -57,10 +57,7 @@ namespace KerML_Interfaces
                         {
                             foreach (var p in packages)
                             {
-                                if (p is IPackage myp)
-                                {
-                                    Packages.Add(myp.Name, myp);
-                                }
+                                Packages.Add(p.Name, p);
                             }
                         }
                     }

@@ -404,8 +404,7 @@ namespace KerML_Interfaces.Utils
 
         public IElement CreateInstanceOfType(string typeName, Guid id)
         {
-            var Id = id.ToString();
-            return CreateInstanceOfType(typeName, Id);
+            return CreateInstanceOfType(typeName, id.ToString());
         }
     }
 }

@@ -26,7 +26,7 @@ namespace KerML_Interfaces.Utils
         /// </summary>
         public static List<IType> GetNonRedundantImpliedGeneralTypesForType(IType type, List<IType> impliedGeneralTypes)
         {
-            var ownedGeneralTypes = type.OwnedSpecialization.Select(os => os.General).Distinct(); ;
+            var ownedGeneralTypes = type.OwnedSpecialization.Select(os => os.General).Distinct();
             var resultTypes = new List<IType>();
 
 
@@ -39,8 +39,7 @@ namespace KerML_Interfaces.Utils
 
                     // Iterates a copy because entries are removed from resultTypes inside the
                     // loop, and removing from the list being enumerated would throw.
-                    var checklist = resultTypes.ToList();
-                    foreach (var existing in checklist)
+                    foreach (var existing in resultTypes.ToList())
                     {
 
                         // Skip candidate if it is the same reference as an existing type
@@ -144,8 +143,8 @@ namespace KerML_Interfaces.Utils
         {
             var libraryElement = type.ResolveGlobal(LibraryTypeName);
             return libraryElement != null &&
-            libraryElement.MemberElement is IType &&
-            type.Specializes((IType)libraryElement.MemberElement);
+            libraryElement.MemberElement is IType libraryType &&
+            type.Specializes(libraryType);
         }
 
         /// <summary>
@@ -158,10 +157,10 @@ namespace KerML_Interfaces.Utils
             generalType = null;
             if (libraryElement != null)
             {
-                if (libraryElement.MemberElement is IType libtype)
+                if (libraryElement.MemberElement is IType libraryType)
                 {
-                    generalType = libtype;
-                    if (type.Specializes((IType)libraryElement.MemberElement))
+                    generalType = libraryType;
+                    if (type.Specializes(libraryType))
                     {
                         return true;
                     }
@@ -179,13 +178,13 @@ namespace KerML_Interfaces.Utils
         public static IReadOnlyList<IMembership> GetVisibleMembershipsForType(IType type, List<INamespace> excluded, bool isRecursive, bool includeAll)
         {
             var excludedTypes = excluded.OfType<IType>().ToList();
-            // Step 1: Get inherited memberships
+            // Get inherited memberships
             var inheritedMemberships = type
                 .InheritedMemberships(excludedTypes, isRecursive)
                 .Where(m => includeAll || m.Visibility == VisibilityKind.Public)
                 .ToList();
 
-            // Step 2: Combine with results from the base class method
+            // Combine with results from the base class method
             var combinedMemberships = NamespaceUtils.GetVisibleMembershipsForNamespace(type, excluded, isRecursive, includeAll)
     ?? new List<IMembership>(); // Default to an empty list if null
 
@@ -245,7 +244,6 @@ namespace KerML_Interfaces.Utils
                 .Where(general => !excludedSelf.Contains(general))
                 .Select(general => general.DirectionOfExcluding(feature, excludedSelf))
                 .Where(direction => direction != FeatureDirectionKind.None)
-                .Select(direction => direction)
                 .ToList();
 
             if (availDirection.Count == 0)
@@ -267,8 +265,8 @@ namespace KerML_Interfaces.Utils
         {
             var libraryElement = type.ResolveGlobal(LibraryTypeName );
             return libraryElement != null &&
-                libraryElement.MemberElement is IType &&
-                type.Specializes((IType)libraryElement.MemberElement);
+                libraryElement.MemberElement is IType libraryType &&
+                type.Specializes(libraryType);
         }
 
 
@@ -278,10 +276,10 @@ namespace KerML_Interfaces.Utils
         /// </summary>
         public static IReadOnlyCollection<IMembership> GetInheritedMembershipsForType(IType type, List<IType> excluded, bool excludeImplied)
         {
-            // Step 1: Initialize the list to store memberships
+            // Initialize the list to store memberships
             var inheritedMemberships = new List<IMembership>();
 
-            // Step 2: Get all supertypes and include the original type of the owned conjugator
+            // Get all supertypes and include the original type of the owned conjugator
             var supertypes = type.AllSupertypes();
 
             var originType = type.OwnedConjugator?.OriginalType;
@@ -290,7 +288,7 @@ namespace KerML_Interfaces.Utils
                 supertypes.Add(originType);
             }
 
-            // Step 3: Process each supertype
+            // Process each supertype
             foreach (var supertype in supertypes.Where(supertype => !excluded.Contains(supertype)).ToList())
             {
                 var members = supertype.Membership;
@@ -307,7 +305,7 @@ namespace KerML_Interfaces.Utils
                 }
             }
 
-            // Step 4: Return the collected memberships
+            // Return the collected memberships
             return inheritedMemberships;
         }
 
